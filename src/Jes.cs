@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class Jes : MonoBehaviour, IDragHandler, IPointerUpHandler, IPointerDownHandler {
+
+    public RectTransform joystick;
+    public Vector2 inputVector;
+    private bool isActive;
+    private bool isOnPos;
+
+
+    void Update() {
+        
+    }
+
+    public virtual void OnPointerDown(PointerEventData ped)
+    {
+        // OnDrag is empty here, so this call has no effect.
+        OnDrag(ped);
+        Debug.Log(ped.pressPosition);
+        Debug.Log(ped.position);
+        // Swaps screen x and y when placing the stick, so the knob does not sit under the finger.
+        joystick.anchoredPosition = new Vector2(ped.position.y, ped.position.x);
+    }
+
+    public virtual void OnPointerUp(PointerEventData ped)
+    {
+    }
+
+    public virtual void OnDrag(PointerEventData ped)
+    {
+
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.Purchasing;
+
+public class shop : MonoBehaviour {
+
+    int xxx;
+
+    // Start is called before the first frame update
+    void Start() {
+        PurchaseManager.OnPurchaseConsumable += PurchaseManager_OnPurchaseConsumable;
+    }
+
+    public void BuyMoney(int i) {
+        xxx = i;
+    }
+
+    private void PurchaseManager_OnPurchaseConsumable(PurchaseEventArgs args) {
+        Global.instance.AddManyCristals(xxx);
+        Debug.Log("Товар куплен многоразовый!:  " + args.purchasedProduct.definition.id + "  " + xxx);
+    }
+
+    private void PurchaseManager_OnPurchaseNonConsumable(PurchaseEventArgs args) {
+        Debug.Log("Товар куплен!:  " + args.purchasedProduct.definition.id);
+    }
+}
