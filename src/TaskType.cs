@@ -18,7 +18,8 @@ public class TaskType {
 		dieWall,
 		destroyWall,
 		points,
-		distance
+		distance,
+		dontDie
 	}
 	public TaskType(_type type){
 		this.type = type;
