@@ -284,11 +284,11 @@ public static class Scenes
             sector.left.isLeft = sector.right.isRight = sector.up.isUp = sector.down.isDown = true;
             sector.left.isStartBlock = sector.right.isStartBlock = sector.up.isStartBlock = sector.down.isStartBlock = true;
         }
-        sector.point = new[] { new Vector3(-6, 0, -6), new Vector3(6, 0, -3), new Vector3(0, 0, 6) }
+        sector.point = new[] { Vector3.zero, new Vector3(6, 0, -6), new Vector3(-6, 0, 6) }
             .Select((p, i) => Child(tile, "point" + i, p).transform).ToArray();
         if (dangerous)
         {
-            GameObject wall = Child(tile, "wall", new Vector3(0, 1.5f, 0));
+            GameObject wall = Child(tile, "wall", new Vector3(0, 1.5f, -6));
             wall.tag = "Wall";
             wall.AddComponent<Animator>();
             Box(wall, Vector3.zero, new Vector3(10, 3, 1), false);

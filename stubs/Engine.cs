@@ -261,6 +261,7 @@ namespace UnityEngine
             scripts.Clear();
             routines.Clear();
             doomed.Clear();
+            Physics.touching.Clear();
             loading = true;
             try { SceneManager.builders[index](); }
             finally { loading = false; }
