@@ -51,6 +51,9 @@ public static class Scenes
         controller.bustedSpeed = 9;
         CharacterController body = player.AddComponent<CharacterController>();
         body.height = 1;
+        controller.light = new GameObject("light").AddComponent<Light>();
+        controller.light.transform.SetParent(player.transform);
+        controller.light.intensity = controller.defaultLightIntensity;
         GameObject playerMenu = new GameObject("PlayerMenu");
         playerMenu.transform.position = new Vector3(0, 0.58f, 5);
         // The zone wakes with the scene, so Zone.instance is set, and Menu.Start hides it.
@@ -145,7 +148,7 @@ public static class Scenes
         {
             Mission(TaskType._type.crystals, 10, TaskType._type.distance, 100, PrizeType._type.crystals, 20, PrizeType._type.bustSpeed, 1, PrizeType._type.empty, 0),
             Mission(TaskType._type.points, 500, TaskType._type.empty, 0, PrizeType._type.bustHammer, 2, PrizeType._type.bustZone, 1, PrizeType._type.bustLight, 1),
-            Mission(TaskType._type.dieWall, 1, TaskType._type.buyBust, 1, PrizeType._type.crystals, 50, PrizeType._type.empty, 0, PrizeType._type.empty, 0),
+            Mission(TaskType._type.dieWall, 1, TaskType._type.dieZone, 2, PrizeType._type.crystals, 50, PrizeType._type.empty, 0, PrizeType._type.empty, 0),
         };
         languages.languageButton = Enumerable.Range(0, 8).Select(i => Ui<Image>("flag" + i, menu.languageMenu)).ToArray();
         languages.elements = new List<LanguageElement>

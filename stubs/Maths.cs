@@ -132,7 +132,7 @@ namespace UnityEngine
 
         static float Degrees(double radians)
         {
-            double degrees = Math.Round(radians * 180 / Math.PI, 4);
+            double degrees = Math.Round(radians * 180 / Math.PI, 4) + 0.0;
             return (float)(degrees < 0 ? degrees + 360 : degrees);
         }
 
