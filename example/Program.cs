@@ -86,17 +86,8 @@ public static class Host
     {
         string[] parts = target.Split('.');
         Component script = Loop.sceneObjects.SelectMany(o => o.GetComponents<MonoBehaviour>()).FirstOrDefault(c => c.GetType().Name == parts[0]);
-        if (script == null)
-        {
-            Console.WriteLine("No script " + parts[0]);
-            return;
-        }
-        MethodInfo method = script.GetType().GetMethod(parts[1], BindingFlags.Instance | BindingFlags.Public);
-        if (method == null)
-        {
-            Console.WriteLine("No method " + target);
-            return;
-        }
+        MethodInfo method = script?.GetType().GetMethod(parts[parts.Length - 1], BindingFlags.Instance | BindingFlags.Public);
+        if (method == null) return;
         object[] args = method.GetParameters()
             .Select(p => p.ParameterType == typeof(int) ? (object)int.Parse(argument) : argument)
             .ToArray();

@@ -13,10 +13,9 @@ namespace UnityEngine
 {
     public class Object
     {
-        string objectName;
         internal bool destroyed;
 
-        public virtual string name { get { return objectName; } set { objectName = value; } }
+        public string name { get; set; }
 
         // As in Unity, a destroyed object compares equal to null.
         public static bool operator ==(Object a, Object b)
@@ -47,8 +46,7 @@ namespace UnityEngine
         /// </summary>
         public static void Destroy(Object obj)
         {
-            GameObject target = obj as GameObject ?? (obj as Component)?.gameObject;
-            if (target != null && !Loop.doomed.Contains(target)) Loop.doomed.Add(target);
+            if (obj is GameObject target && !Loop.doomed.Contains(target)) Loop.doomed.Add(target);
         }
     }
 
@@ -60,8 +58,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
         public string tag { get; set; } = "Untagged";
-
-        public GameObject() : this("New Game Object") { }
 
         /// <summary>
         /// As in Unity, typeof(RectTransform) among the types gives the object a RectTransform.
@@ -148,8 +144,6 @@ namespace UnityEngine
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
-        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
     }
@@ -218,8 +212,6 @@ namespace UnityEngine
         public static float timeScale = 1;
         internal static double elapsed;
         internal static double fixedElapsed;
-
-        public static float time { get { return (float)elapsed; } }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -256,7 +248,7 @@ namespace UnityEngine
         /// </summary>
         public static void Load(int index)
         {
-            foreach (GameObject o in objects) o.destroyed = true;
+            foreach (Component c in objects.SelectMany(o => o.components)) c.destroyed = c.gameObject.destroyed = true;
             objects.Clear();
             scripts.Clear();
             routines.Clear();

@@ -73,7 +73,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public static class Physics
@@ -120,7 +119,7 @@ namespace UnityEngine
                 }
                 if (near > far) continue;
                 best = near;
-                hitInfo = new RaycastHit { collider = collider, distance = near };
+                hitInfo = new RaycastHit { collider = collider };
             }
             return hitInfo.collider != null;
         }

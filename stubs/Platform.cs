@@ -113,7 +113,7 @@ namespace UnityEngine
         public static void OpenURL(string url) { Debug.Log("Opened " + url); }
     }
 
-    public enum KeyCode { None, K }
+    public enum KeyCode { K }
 
     public static class Input
     {

@@ -19,26 +19,25 @@ public class StandaloneTests : GameTest
         Assert.Equal(0, ReadFile.GetColor(3));
     }
 
+    static string LocatorLog(int apartment)
+    {
+        return Logged(() =>
+        {
+            LoadScene(() => new GameObject("Task").AddComponent<Task>().apartment = apartment);
+            Loop.Frame(Host.FrameLength);
+        });
+    }
+
     [Fact]
     public void ApartmentLocatorLogsEntranceFloorAndDoor()
     {
-        string log = Logged(() =>
-        {
-            LoadScene(() => new GameObject("Task").AddComponent<Task>().apartment = 23);
-            Loop.Frame(Host.FrameLength);
-        });
-
-        Assert.Contains("Квартира №: 23 расположена: Подъезд: 2 ; Этаж: 1 ; Расположение двери: Дальняя дверь справа", log);
+        Assert.Contains("Квартира №: 23 расположена: Подъезд: 2 ; Этаж: 1 ; Расположение двери: Дальняя дверь справа", LocatorLog(23));
     }
 
     [Fact]
     public void ApartmentOutsideTheHouseIsAnError()
     {
-        string log = Logged(() =>
-        {
-            LoadScene(() => new GameObject("Task").AddComponent<Task>().apartment = 81);
-            Loop.Frame(Host.FrameLength);
-        });
+        string log = LocatorLog(81);
 
         Assert.Contains("Нет такой квартиры в этом доме!", log);
         Assert.DoesNotContain("расположена", log);
