@@ -31,6 +31,7 @@ public abstract class GameTest
     }
 
     protected static Transform Player { get { return Global.instance.player; } }
+    protected static Menu Menu { get { return global::Menu.instance; } }
 
     /// <summary>
     /// Boots the game after writing the given preferences, as a returning player's.

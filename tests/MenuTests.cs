@@ -5,7 +5,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-    static Menu Menu { get { return global::Menu.instance; } }
     static MissionManager Missions { get { return MissionManager.instance; } }
 
     [Fact]

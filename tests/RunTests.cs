@@ -4,7 +4,6 @@ using Xunit;
 
 public class RunTests : GameTest
 {
-    static Menu Menu { get { return global::Menu.instance; } }
     static Zone Zone { get { return global::Zone.instance; } }
     static Controller Controller { get { return global::Controller.instance; } }
     static BustsController Busts { get { return BustsController.instance; } }
