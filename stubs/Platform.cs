@@ -75,6 +75,7 @@ namespace UnityEngine
         public static void DeleteAll()
         {
             store = new Store();
+            loadedFrom = FilePath;
             Save();
         }
     }

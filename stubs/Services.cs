@@ -82,9 +82,8 @@ namespace GooglePlayGames
 
         public void ReportScore(long score, string board, Action<bool> callback)
         {
-            bool kept = user.authenticated && (!best.TryGetValue(board, out long old) || score > old);
-            if (kept) best[board] = score;
-            callback(kept);
+            if (user.authenticated && (!best.TryGetValue(board, out long old) || score > old)) best[board] = score;
+            callback(user.authenticated);
         }
 
         public void ShowLeaderboardUI()

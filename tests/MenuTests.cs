@@ -447,6 +447,8 @@ public class MenuTests : GameTest
         Run("wait 0.1");
 
         Assert.Contains("ReportScore Success!", Logged(() => Run("Menu.ExitToMenu")));
+        Run("Menu.SetRestart", "wait 1.1", "Menu.Play", "wait 3.2");
+        Assert.Contains("ReportScore Success!", Logged(() => Run("Menu.ExitToMenu")));
         Assert.Contains("Leaderboard " + GPGSIds.leaderboard_blange + ": 2000005", Logged(() => Run("Menu.OpenLeaderBoardUI")));
 
         Host.Quit();
