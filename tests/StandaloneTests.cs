@@ -65,7 +65,7 @@ public class StandaloneTests : GameTest
     public void SticksFollowThePointerWithinTheUnitCircle()
     {
         Boot();
-        Joystick stick = Menu.instance.sticks.GetComponent<Joystick>();
+        Joystick stick = Menu.sticks.GetComponent<Joystick>();
         stick.background.transform.position = new Vector3(100, 100, 0);
 
         stick.OnPointerDown(new PointerEventData { position = new Vector2(150, 100) });
