@@ -104,7 +104,8 @@ public class Bust : MonoBehaviour {
                 // The picked colour becomes current even if it was already owned.
                 PlayerPrefs.SetInt("currentColor", colorID);
                 Controller.instance.PlayPickUpAudio();
-                StartCoroutine(BustsController.instance.Simulate());
+                // Runs on the controller, since this pickup is destroyed below and would halt it.
+                BustsController.instance.StartCoroutine(BustsController.instance.Simulate());
             }
             if(!isUniqueColor)
             {

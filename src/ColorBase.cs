@@ -71,14 +71,14 @@ public class ColorBase : MonoBehaviour
     void Start()
     {
         string some = PlayerPrefs.GetString("save");
-        // Sized from the save string but filled up to colors.Length, so the string needs a digit
-        // for every colour.
-        this.colorIsOpen = new int[some.Length];
+        // A colour with no digit in the save string, such as one added after the save was made,
+        // starts locked.
+        this.colorIsOpen = new int[colors.Length];
         SecureCosts();
 
         for (int i = 0; i < colors.Length; i++)
         {
-            colorIsOpen[i] = int.Parse(some[i].ToString());
+            colorIsOpen[i] = i < some.Length ? int.Parse(some[i].ToString()) : 0;
             if (colorIsOpen[i] == 1) { playerColors.Add(colors[i]); };
         }
 

@@ -20,8 +20,7 @@ public class Jes : MonoBehaviour, IDragHandler, IPointerUpHandler, IPointerDownH
         OnDrag(ped);
         Debug.Log(ped.pressPosition);
         Debug.Log(ped.position);
-        // Swaps screen x and y when placing the stick, so the knob does not sit under the finger.
-        joystick.anchoredPosition = new Vector2(ped.position.y, ped.position.x);
+        joystick.anchoredPosition = new Vector2(ped.position.x, ped.position.y);
     }
 
     public virtual void OnPointerUp(PointerEventData ped)

@@ -325,6 +325,17 @@ public class Menu : MonoBehaviour
         yield return new WaitForSeconds(1f);
         text321.text = "1";
         yield return new WaitForSeconds(1f);
+        // Focus loss can open the pause window during the count: play starts once it is closed,
+        // and not at all if the run was given up from it.
+        while (pauseWindow.GetBool("open"))
+        {
+            yield return null;
+        }
+        if (dieWindow.GetBool("open"))
+        {
+            _321.SetActive(false);
+            yield break;
+        }
         text321.text = "0";
 
         musicGame.Play();

@@ -35,8 +35,7 @@ public class Studio : MonoBehaviour
         if (!PlayerPrefs.HasKey("state2")) { PlayerPrefs.SetInt("state2", 0); }
         if (!PlayerPrefs.HasKey("bonusGP")) { PlayerPrefs.SetInt("bonusGP", 0); }
         // One digit per colour in ColorBase.colors, where 1 means unlocked, and the first three
-        // start open. ColorBase reads a digit for every colour, so this string needs at least that
-        // many digits.
+        // start open.
         if (!PlayerPrefs.HasKey("save")) { PlayerPrefs.SetString("save", "1110000000000000000000000000000"); }
 
         SceneManager.LoadScene(1);

@@ -149,6 +149,8 @@ public class Zone : MonoBehaviour
 		transform.position = new Vector3(0,0,0);
 		speed = startSpeed;
 		isActive = false;
+		// Switching off halts a waiting UpSpeed, so its flag is cleared here.
+		up = false;
 		gameObject.SetActive(false);
 	}
 

@@ -49,7 +49,14 @@ public class MenuTests : GameTest
     [Fact]
     public void PauseStopsAndResumesPlay()
     {
-        StartRun();
+        Boot();
+        // Focus lost during the countdown: play waits until the pause window is closed.
+        Run("Menu.CloseAllGuide", "Menu.Play", "wait 1", "pause", "wait 3");
+        Assert.False(Controller.instance.canMove);
+        Assert.False(Zone.instance.isActive);
+        Run("Menu.PauseButton", "wait 0.1");
+        Assert.True(Controller.instance.canMove);
+        Assert.False(Menu._321.activeSelf);
 
         Run("Menu.PauseButton");
         Assert.True(Menu.isPause);
@@ -91,6 +98,12 @@ public class MenuTests : GameTest
         Assert.False(Controller.instance.canMove);
         Missions.UpdateText();
         Assert.Equal("30/100", Missions.text2.text);
+
+        // Given up from a pause window opened during the countdown: the count starts no play.
+        Run("Menu.SetRestart", "wait 1.1", "Menu.Play", "wait 1", "pause", "Menu.ExitToMenu", "wait 3");
+        Assert.False(Controller.instance.canMove);
+        Assert.False(Zone.instance.isActive);
+        Assert.False(Menu._321.activeSelf);
     }
 
     [Fact]
@@ -220,6 +233,8 @@ public class MenuTests : GameTest
     [Fact]
     public void ColourShopSelectsOwnedAndBuysAffordableColours()
     {
+        // A save made when there were three colours.
+        PlayerPrefs.SetString("save", "111");
         Boot(("crystals", 12));
 
         Run("Menu.OpenBuyWindow 1");

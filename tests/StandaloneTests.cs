@@ -89,7 +89,7 @@ public class StandaloneTests : GameTest
             jes.joystick = (RectTransform)new GameObject("stick", typeof(RectTransform)).transform;
         });
         Logged(() => jes.OnPointerDown(new PointerEventData { position = new Vector2(10, 20) }));
-        Assert.Equal(new Vector2(20, 10), jes.joystick.anchoredPosition);
+        Assert.Equal(new Vector2(10, 20), jes.joystick.anchoredPosition);
     }
 
     [Fact]
