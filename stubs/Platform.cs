@@ -92,7 +92,8 @@ namespace UnityEngine
         /// elsewhere.
         /// </summary>
         public static string persistentDataPath { get; set; } =
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ZoneRun");
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData,
+                Environment.SpecialFolderOption.Create), "ZoneRun");
 
         /// <summary>
         /// Set by Quit; the host stops after the frame.
