@@ -711,7 +711,7 @@ public class Menu : MonoBehaviour
 
         // A random give-up message from indices 0 to 4 replaces the death message; the rest of the
         // flow is the same as a death.
-        Controller.instance.dieMessage = Languages.GetMessageGaveUp(Random.Range(0, 5));
+        Controller.instance.dieMessage = Languages.GetMessageGaveUp(Random.Range(0, Languages.mGaveUp));
         OpenDieWindow();
     }
 

@@ -36,7 +36,7 @@ public class Task : MonoBehaviour {
 
         Debug.LogFormat(
             "Квартира №: {0} расположена: Подъезд: {1} ; Этаж: {2} ; Расположение двери: {3}",
-            apartment, _currentSection, _currentFloor, place[apartment % 4]);
+            apartment, _currentSection, _currentFloor, place[apartment % apartmentsOnTheFloor]);
     }
     private void GetCurrentSection() {
         for (int i = 1; i <= sections; i++) {

@@ -6,8 +6,8 @@ public class WallKiller : MonoBehaviour
 	{
 		if(other.tag == "Player")
 		{
-			// Integer Random.Range(0, 4) yields 0..3, one of four wall messages.
-			Controller.instance.dieMessage = Languages.GetMessageWall(Random.Range(0,4));
+			// Integer Random.Range(0, mWall) yields 0..3, one of four wall messages.
+			Controller.instance.dieMessage = Languages.GetMessageWall(Random.Range(0,Languages.mWall));
 
 			Controller.instance.wall = gameObject.transform.parent.gameObject;
 			Controller.instance.DieByWall();

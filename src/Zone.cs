@@ -138,7 +138,7 @@ public class Zone : MonoBehaviour
 		{
 			isActive = false;
 			StartCoroutine(Controller.instance.DieEffect());
-			Controller.instance.dieMessage = Languages.GetMessageZone(Random.Range(0,8));
+			Controller.instance.dieMessage = Languages.GetMessageZone(Random.Range(0,Languages.mZone));
 			Menu.instance.OpenDieWindow();
 		}
 	}
