@@ -85,8 +85,7 @@ public class Global : MonoBehaviour
             // grouping from the current culture.
             points = (ulong)(maxDistance * pointsProcent + pointsBonus);
            
-            string fPoints = points.ToString("N0");
-            pointsText.text = string.Empty + fPoints;
+            pointsText.text = points.ToString("N0");
         }
 
         // cristalTime lets only one SpawnCristal wait run at a time, and Restart clears it. After

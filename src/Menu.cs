@@ -680,9 +680,9 @@ public class Menu : MonoBehaviour
         Controller.instance.destroyedWalls = 0;
 
 
-        // Convert.ToInt64 lets the total points go to the leaderboard, which takes a long score;
-        // the result is only logged.
-        Social.ReportScore(System.Convert.ToInt64(Global.instance.GetTotalPoints()), "YOUR_LEADERBOARD_ID", (bool success) => {
+        // The total points go to the leaderboard, which takes a long score; the result is only
+        // logged.
+        Social.ReportScore(Global.instance.GetTotalPoints(), "YOUR_LEADERBOARD_ID", (bool success) => {
             if (success)
             {
                 Debug.Log("ReportScore Success!");

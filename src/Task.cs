@@ -47,7 +47,7 @@ public class Task : MonoBehaviour {
         }
     }
     private int GetCurrentFloor() {
-        return ((int)Mathf.Ceil(((float)apartment - (float)(_currentSection * FloorsInSection() - FloorsInSection())) / apartmentsOnTheFloor));
+        return ((int)Mathf.Ceil(((float)apartment - (_currentSection * FloorsInSection() - FloorsInSection())) / apartmentsOnTheFloor));
     }
     private int FloorsInSection() {
         return floors * apartmentsOnTheFloor;

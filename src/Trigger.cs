@@ -43,7 +43,7 @@ public class Trigger : MonoBehaviour
 				{
 					Vector3 pos = new Vector3 (blockPosition.position.x - 25, blockPosition.position.y, blockPosition.position.z);
 					GameObject block = Instantiate(Global.instance.generateBlock[Random.Range(0,Global.instance.generateBlock.Count)]);
-					block.transform.position = new Vector3 (pos.x, pos.y, pos.z);
+					block.transform.position = pos;
 					block.transform.SetParent(sectors.transform);
 					// Only a left tile spawned while the player has x < 0 and x < z gets the
 					// crystal bonus. Clearing both flags limits it to one tile until
@@ -69,7 +69,7 @@ public class Trigger : MonoBehaviour
 
 					Vector3 pos = new Vector3 (blockPosition.position.x + 25, blockPosition.position.y, blockPosition.position.z);
 					GameObject block = Instantiate(Global.instance.generateBlock[Random.Range(0,Global.instance.generateBlock.Count)]);
-					block.transform.position = new Vector3 (pos.x, pos.y, pos.z);
+					block.transform.position = pos;
 					block.transform.SetParent(sectors.transform);
 					// Same rule on the right, with x > 0 and x > z.
 					if (Global.instance.setProcentForCristal)
@@ -92,7 +92,7 @@ public class Trigger : MonoBehaviour
 				{
 					Vector3 pos = new Vector3 (blockPosition.position.x, blockPosition.position.y, blockPosition.position.z + 25);
 					GameObject block = Instantiate(Global.instance.generateBlock[Random.Range(0,Global.instance.generateBlock.Count)]);
-					block.transform.position = new Vector3 (pos.x, pos.y, pos.z);
+					block.transform.position = pos;
 					block.transform.SetParent(sectors.transform);
 					// Same rule upward, with z > 0 and z > x.
 					if (Global.instance.setProcentForCristal)
@@ -115,7 +115,7 @@ public class Trigger : MonoBehaviour
 				{
 					Vector3 pos = new Vector3 (blockPosition.position.x, blockPosition.position.y, blockPosition.position.z - 25);
 					GameObject block = Instantiate(Global.instance.generateBlock[Random.Range(0,Global.instance.generateBlock.Count)]);
-					block.transform.position = new Vector3 (pos.x, pos.y, pos.z);
+					block.transform.position = pos;
 					block.transform.SetParent(sectors.transform);
 					// Same rule downward, with z < 0 and z < x.
 					if (Global.instance.setProcentForCristal)

@@ -156,8 +156,7 @@ public class Zone : MonoBehaviour
 
 	public float GetDistanceToPlayer()
 	{
-		float dis = Vector3.Distance(Controller.instance.Position, transform.position);
-		return dis;
+		return Vector3.Distance(Controller.instance.Position, transform.position);
 	}
 
 	private void ZoneIndicator()
