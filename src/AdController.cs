@@ -65,9 +65,9 @@ public class AdController : MonoBehaviour {
     /// Reads type when the ad ends, so type must be set before ShowRewardedVideo and left unchanged
     /// until the callback.
     /// </summary>
-    void HandleShowResult(ShowResult result1)
+    void HandleShowResult(ShowResult result)
     {
-        if (result1 == ShowResult.Finished)
+        if (result == ShowResult.Finished)
         {
         	Debug.Log("Игрок посмотрел видео");
         	if(type == _type.Respawn)
@@ -88,7 +88,7 @@ public class AdController : MonoBehaviour {
                 MissionManager.instance.OpenDonatBonus(10);
             }
         }
-        else if (result1 == ShowResult.Skipped)
+        else if (result == ShowResult.Skipped)
         {
             Debug.LogWarning("Игрок пропустил видео");
             if(type == _type.Respawn)
@@ -98,7 +98,7 @@ public class AdController : MonoBehaviour {
                 Menu.instance.SetRestart();
             }
         }
-        else if (result1 == ShowResult.Failed)
+        else if (result == ShowResult.Failed)
         {
             Debug.LogError("Проблема с видео");
             if(type == _type.Respawn)

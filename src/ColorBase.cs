@@ -70,7 +70,7 @@ public class ColorBase : MonoBehaviour
 
     void Start()
     {
-        string some = PlayerPrefs.GetString("save");
+        string saveString = PlayerPrefs.GetString("save");
         // A colour with no digit in the save string, such as one added after the save was made,
         // starts locked.
         this.colorIsOpen = new int[colors.Length];
@@ -78,7 +78,7 @@ public class ColorBase : MonoBehaviour
 
         for (int i = 0; i < colors.Length; i++)
         {
-            colorIsOpen[i] = i < some.Length ? int.Parse(some[i].ToString()) : 0;
+            colorIsOpen[i] = i < saveString.Length ? int.Parse(saveString[i].ToString()) : 0;
             if (colorIsOpen[i] == 1) { playerColors.Add(colors[i]); };
         }
 

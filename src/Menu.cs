@@ -377,8 +377,8 @@ public class Menu : MonoBehaviour
 
         joystick.SetBool("open", true);
         cristalsDonatButton.gameObject.SetActive(true);
-        // The crystal button stays visible in play but cannot be clicked; rty re-enables it after
-        // returning to the menu.
+        // The crystal button stays visible in play but cannot be clicked; ReturnToMenu re-enables
+        // it after the run.
         cristalsDonatButton.enabled = false;
         xText.text = "X" + Global.instance.pointsProcent;
 
@@ -843,11 +843,11 @@ public class Menu : MonoBehaviour
 
         // The menu buttons return after a one-second delay, so the menu comes back only after the
         // end-of-game UI has closed.
-        StartCoroutine(rty());
+        StartCoroutine(ReturnToMenu());
 
     }
 
-    public IEnumerator rty()
+    public IEnumerator ReturnToMenu()
     {
         yield return new WaitForSeconds(1f);
         cristalsDonatButton.enabled = true;

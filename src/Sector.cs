@@ -52,9 +52,9 @@ public class Sector : MonoBehaviour {
             }
 
             if (point.Length > 0) {
-                int xxx = Random.Range(0, 100);
+                int roll1 = Random.Range(0, 100);
                 int procent1 = CristalProcent();
-                int xxx2 = Random.Range(0, 100);
+                int roll2 = Random.Range(0, 100);
                 int procent2 = CristalProcent();
                 int n = Random.Range(0, point.Length);
                 int n2;
@@ -66,64 +66,64 @@ public class Sector : MonoBehaviour {
                     Debug.Log("Here cristal bonus!" + this.transform.position);
                 }
                 
-                if (xxx >= 0 && xxx < procent1) {
-                    GameObject xxx2Point = Instantiate(Resources.Load<GameObject>("Cristal"));
-                    xxx2Point.transform.position = new Vector3(point[n].position.x, spawnY, point[n].position.z);
-                    xxx2Point.transform.SetParent(Global.instance.objects.transform);
+                if (roll1 >= 0 && roll1 < procent1) {
+                    GameObject item = Instantiate(Resources.Load<GameObject>("Cristal"));
+                    item.transform.position = new Vector3(point[n].position.x, spawnY, point[n].position.z);
+                    item.transform.SetParent(Global.instance.objects.transform);
                 }
-                if (xxx >= 90 && xxx < 94) {
+                if (roll1 >= 90 && roll1 < 94) {
 
-                    GameObject xxx2Point = Instantiate(Resources.Load<GameObject>("destroyBust"));
-                    xxx2Point.transform.position = new Vector3(point[n].position.x, spawnY, point[n].position.z);
-                    xxx2Point.transform.SetParent(Global.instance.objects.transform);
+                    GameObject item = Instantiate(Resources.Load<GameObject>("destroyBust"));
+                    item.transform.position = new Vector3(point[n].position.x, spawnY, point[n].position.z);
+                    item.transform.SetParent(Global.instance.objects.transform);
                 }
-                if (xxx >= 94 && xxx < 95) {
+                if (roll1 >= 94 && roll1 < 95) {
 
-                    GameObject xxx2Point = Instantiate(Resources.Load<GameObject>("zoneBust"));
-                    xxx2Point.transform.position = new Vector3(point[n].position.x, spawnY, point[n].position.z);
-                    xxx2Point.transform.SetParent(Global.instance.objects.transform);
+                    GameObject item = Instantiate(Resources.Load<GameObject>("zoneBust"));
+                    item.transform.position = new Vector3(point[n].position.x, spawnY, point[n].position.z);
+                    item.transform.SetParent(Global.instance.objects.transform);
                 }
-                if (xxx >= 95 && xxx < 97) {
+                if (roll1 >= 95 && roll1 < 97) {
 
-                    GameObject xxx2Point = Instantiate(Resources.Load<GameObject>("speedBust"));
-                    xxx2Point.transform.position = new Vector3(point[n].position.x, spawnY, point[n].position.z);
-                    xxx2Point.transform.SetParent(Global.instance.objects.transform);
+                    GameObject item = Instantiate(Resources.Load<GameObject>("speedBust"));
+                    item.transform.position = new Vector3(point[n].position.x, spawnY, point[n].position.z);
+                    item.transform.SetParent(Global.instance.objects.transform);
                 }
-                if (xxx >= 97 && xxx <= 100) {
+                if (roll1 >= 97 && roll1 <= 100) {
 
-                    GameObject xxx2Point = Instantiate(Resources.Load<GameObject>("lightBust"));
-                    xxx2Point.transform.position = new Vector3(point[n].position.x, spawnY, point[n].position.z);
-                    xxx2Point.transform.SetParent(Global.instance.objects.transform);
-                }
-
-
-
-                if (xxx2 >= 0 && xxx2 < procent2 && Global.instance.doubleFarm == true) {
-                    GameObject xxxPoint = Instantiate(Resources.Load<GameObject>("Cristal"));
-                    xxxPoint.transform.position = new Vector3(point[n2].position.x, spawnY, point[n2].position.z);
-                    xxxPoint.transform.SetParent(Global.instance.objects.transform);
+                    GameObject item = Instantiate(Resources.Load<GameObject>("lightBust"));
+                    item.transform.position = new Vector3(point[n].position.x, spawnY, point[n].position.z);
+                    item.transform.SetParent(Global.instance.objects.transform);
                 }
 
-                if (xxx2 >= 90 && xxx2 < 92 && Global.instance.doubleFarm == true) {
-                    GameObject xxxPoint = Instantiate(Resources.Load<GameObject>("destroyBust"));
-                    xxxPoint.transform.position = new Vector3(point[n2].position.x, spawnY, point[n2].position.z);
-                    xxxPoint.transform.SetParent(Global.instance.objects.transform);
-                }
-                if (xxx2 >= 92 && xxx2 < 94 && Global.instance.doubleFarm == true) {
 
-                    GameObject xxxPoint = Instantiate(Resources.Load<GameObject>("speedBust"));
-                    xxxPoint.transform.position = new Vector3(point[n2].position.x, spawnY, point[n2].position.z);
-                    xxxPoint.transform.SetParent(Global.instance.objects.transform);
+
+                if (roll2 >= 0 && roll2 < procent2 && Global.instance.doubleFarm == true) {
+                    GameObject item = Instantiate(Resources.Load<GameObject>("Cristal"));
+                    item.transform.position = new Vector3(point[n2].position.x, spawnY, point[n2].position.z);
+                    item.transform.SetParent(Global.instance.objects.transform);
                 }
-                if (xxx2 == 95 && Controller.instance.GetDistance() > Random.Range(500f, 800f)) {
-                    GameObject xxxPoint2 = Instantiate(Resources.Load<GameObject>("uniqueColor"));
-                    xxxPoint2.transform.position = new Vector3(point[n2].position.x, spawnY, point[n2].position.z);
-                    xxxPoint2.transform.SetParent(Global.instance.objects.transform);
+
+                if (roll2 >= 90 && roll2 < 92 && Global.instance.doubleFarm == true) {
+                    GameObject item = Instantiate(Resources.Load<GameObject>("destroyBust"));
+                    item.transform.position = new Vector3(point[n2].position.x, spawnY, point[n2].position.z);
+                    item.transform.SetParent(Global.instance.objects.transform);
                 }
-                if (xxx2 >= 96 && xxx2 <= 98 && Global.instance.doubleFarm == true) {
-                    GameObject xxxPoint = Instantiate(Resources.Load<GameObject>("lightBust"));
-                    xxxPoint.transform.position = new Vector3(point[n2].position.x, spawnY, point[n2].position.z);
-                    xxxPoint.transform.SetParent(Global.instance.objects.transform);
+                if (roll2 >= 92 && roll2 < 94 && Global.instance.doubleFarm == true) {
+
+                    GameObject item = Instantiate(Resources.Load<GameObject>("speedBust"));
+                    item.transform.position = new Vector3(point[n2].position.x, spawnY, point[n2].position.z);
+                    item.transform.SetParent(Global.instance.objects.transform);
+                }
+                if (roll2 == 95 && Controller.instance.GetDistance() > Random.Range(500f, 800f)) {
+                    GameObject item = Instantiate(Resources.Load<GameObject>("uniqueColor"));
+                    item.transform.position = new Vector3(point[n2].position.x, spawnY, point[n2].position.z);
+                    item.transform.SetParent(Global.instance.objects.transform);
+                }
+                if (roll2 >= 96 && roll2 <= 98 && Global.instance.doubleFarm == true) {
+                    GameObject item = Instantiate(Resources.Load<GameObject>("lightBust"));
+                    item.transform.position = new Vector3(point[n2].position.x, spawnY, point[n2].position.z);
+                    item.transform.SetParent(Global.instance.objects.transform);
                 }
             }
             

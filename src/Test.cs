@@ -30,7 +30,7 @@ public class Test : MonoBehaviour
 	private int EntranceNum = 1;
 
 	private int i;
-	private bool b;
+	private bool found;
 
     void Start()
     {
@@ -49,7 +49,7 @@ public class Test : MonoBehaviour
 		if (i < Sum) {
 			i++;
 			Num++;
-			string r = "_";
+			string location = "_";
 			// Num cycles 1..4 within a floor. Passing the top floor starts the next entrance at
 			// floor 1: with 5 floors, apartment 21 is entrance 2, floor 1, position 1.
 			if (Num > 4) {
@@ -61,25 +61,25 @@ public class Test : MonoBehaviour
 				EntranceNum++;
 			}
 			if (Num == 1) {
-				r = "Ближняя слева";
+				location = "Ближняя слева";
 			} else if (Num == 2) {
-				r = "Дальняя слева";
+				location = "Дальняя слева";
 			} else if (Num == 3) {
-				r = "Дальняя справа";
+				location = "Дальняя справа";
 			} else if (Num == 4) {
-				r = "Ближняя справа";
+				location = "Ближняя справа";
 			}
 
 			ApartmentClass apart = new ApartmentClass();
 			apart.number = i;
 			apart.floor = FloorNum;
 			apart.Entrance = EntranceNum;
-			apart.location = r;
+			apart.location = location;
 			if (i == Apartment) {
 				apart.Stats();
-				b = true;
+				found = true;
 			}
-		} else if(!b) {
+		} else if(!found) {
 			Debug.Log("Квртиры номер "+Apartment+" не существует");
 		}
     }

@@ -3,7 +3,7 @@ using UnityEngine.Purchasing;
 
 public class shop : MonoBehaviour {
 
-    int xxx;
+    int cristalsToAdd;
 
     // Start is called before the first frame update
     void Start() {
@@ -11,12 +11,12 @@ public class shop : MonoBehaviour {
     }
 
     public void BuyMoney(int i) {
-        xxx = i;
+        cristalsToAdd = i;
     }
 
     private void PurchaseManager_OnPurchaseConsumable(PurchaseEventArgs args) {
-        Global.instance.AddManyCristals(xxx);
-        Debug.Log("Товар куплен многоразовый!:  " + args.purchasedProduct.definition.id + "  " + xxx);
+        Global.instance.AddManyCristals(cristalsToAdd);
+        Debug.Log("Товар куплен многоразовый!:  " + args.purchasedProduct.definition.id + "  " + cristalsToAdd);
     }
 
     private void PurchaseManager_OnPurchaseNonConsumable(PurchaseEventArgs args) {
