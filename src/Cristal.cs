@@ -23,7 +23,7 @@ public class Cristal : MonoBehaviour
     void Start()
     {
         // One shared effect serves all crystals, and each pickup moves it to itself.
-        particle = GameObject.Find("CristalEffect").gameObject.GetComponent<ParticleSystem>();
+        particle = GameObject.Find("CristalEffect").GetComponent<ParticleSystem>();
     }
 
     /// <summary>

@@ -72,7 +72,6 @@ namespace UnityEngine
             foreach (Type type in types.Where(t => t != typeof(RectTransform))) AddComponent(type);
         }
 
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
 
         public bool activeInHierarchy
