@@ -93,8 +93,7 @@ public class Bust : MonoBehaviour {
 
                     // Assumes shop children are ordered by colour id, so child colorID is this
                     // colour's button.
-                    Transform obj = ColorBase.instance.colorShop.transform.GetChild(colorID).transform;
-                    obj.Find("key").gameObject.SetActive(false);
+                    ColorBase.instance.colorShop.transform.GetChild(colorID).Find("key").gameObject.SetActive(false);
                 }
                 if (PlayerPrefs.GetInt("guide4") == 0)
                 {

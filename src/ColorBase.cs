@@ -51,7 +51,7 @@ public class ColorBase : MonoBehaviour
         }
         // Throws if colorShop has fewer than i+1 children or the entry has no "SelectedColor"
         // object.
-        selectedColor = colorShop.transform.GetChild(i).transform.Find("SelectedColor").gameObject;
+        selectedColor = colorShop.transform.GetChild(i).Find("SelectedColor").gameObject;
         selectedColorColor = selectedColor.GetComponent<Image>();
         selectedColorColor.color = colors[i];
         selectedColor.SetActive(true);
@@ -84,17 +84,17 @@ public class ColorBase : MonoBehaviour
 
         for (int i = 0; i < colors.Length; i++)
         {
-            Transform child = colorShop.transform.GetChild(i).transform;
+            Transform child = colorShop.transform.GetChild(i);
             if (colorIsOpen[i] == 0)
-            { child.transform.Find("Text").GetComponent<Text>().text = (Cost[i]-Menu.instance.secureNummer).ToString(); }
+            { child.Find("Text").GetComponent<Text>().text = (Cost[i]-Menu.instance.secureNummer).ToString(); }
             else
             {
-                child.transform.Find("Text").GetComponent<Text>().text = string.Empty;
-                child.transform.Find("Cristal").gameObject.SetActive(false);
+                child.Find("Text").GetComponent<Text>().text = string.Empty;
+                child.Find("Cristal").gameObject.SetActive(false);
                 // The key marker is hidden only for entries 25 to 28.
-                if (i == 25 || i == 26 || i == 27 || i == 28) { child.transform.Find("key").gameObject.SetActive(false); }
+                if (i == 25 || i == 26 || i == 27 || i == 28) { child.Find("key").gameObject.SetActive(false); }
             }
-            child.transform.Find("Icon").GetComponent<Image>().color = colors[i];
+            child.Find("Icon").GetComponent<Image>().color = colors[i];
         }
     }
 
