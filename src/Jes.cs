@@ -20,7 +20,7 @@ public class Jes : MonoBehaviour, IDragHandler, IPointerUpHandler, IPointerDownH
         OnDrag(ped);
         Debug.Log(ped.pressPosition);
         Debug.Log(ped.position);
-        joystick.anchoredPosition = new Vector2(ped.position.x, ped.position.y);
+        joystick.anchoredPosition = ped.position;
     }
 
     public virtual void OnPointerUp(PointerEventData ped)
